@@ -178,7 +178,7 @@ public class MonoBehaviour : Behaviour
 
     internal static void RunFrame()
     {
-        MonoBehaviour[] behaviours = GameObject.all.ToArray().SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
+        MonoBehaviour[] behaviours = GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
         foreach (string message in new[] { "Start", "FixedUpdate", "Update" })
             foreach (MonoBehaviour behaviour in behaviours)
                 if (behaviour.live && behaviour.started == (message != "Start"))
