@@ -33,7 +33,7 @@ public class PullPlayerDown : MonoBehaviour
        
        if(other.gameObject.tag == "Player")
         {
-            Physics.gravity *= multyPlyer;
+            if(!FallDownBool) Physics.gravity *= multyPlyer;
             Destroy(tail);
             FallDownBool = true;
             gameOver.IsGameOver = true;

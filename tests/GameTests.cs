@@ -89,6 +89,7 @@ public class GameTests
     {
         Assert.Contains("gameover=True sound=on played=fall", Run("play", "wait 1", "enter FallTrigger"));
         Assert.Null(GameObject.Find("Tail"));
+        Run("exit FallTrigger");
         Assert.Equal(-9.81f * 12, Physics.gravity.y, 3);
         Run("restart");
         Assert.Equal(-9.81f, Physics.gravity.y, 3);
