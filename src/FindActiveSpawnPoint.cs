@@ -15,7 +15,7 @@ public class FindActiveSpawnPoint : MonoBehaviour
         spawnPoints = GameObject.FindGameObjectsWithTag("SpawnPoint");
     }
 
-    public Vector3 ReturnAvailabeSpawnPoint()
+    public Vector3 ReturnAvailableSpawnPoint()
     {
         Vector3 farthest = spawnPoints[0].transform.position;
         foreach (GameObject spawnPoint in spawnPoints)

@@ -3,7 +3,7 @@ public class PlayerInput : MonoBehaviour
 {
     private CharacterController controller;
     
-    public bool isGrounded; // this is a falg if the player is touching the ground
+    public bool isGrounded; // this is a flag if the player is touching the ground
     public float gravity; // this is the gravity which is set on update to the players falling speed
     private float  fallSpeed; // this is the falling speed
     public float jumpSpeed; // this is the jump speed 

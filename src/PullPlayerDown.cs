@@ -6,7 +6,7 @@ public class PullPlayerDown : MonoBehaviour
     GameObject tail;
     public static bool FallDownBool;
     
-    float multyPlyer = 12;
+    float multiplier = 12;
      private SoundManager manager;
     private void Start() {
          FallDownBool = false;
@@ -19,7 +19,7 @@ public class PullPlayerDown : MonoBehaviour
        
        if(other.gameObject.tag == "Player")
         {
-            Physics.gravity *= multyPlyer;
+            Physics.gravity *= multiplier;
             Destroy(tail);
             FallDownBool = true;
             manager.Play("fall");
@@ -33,7 +33,7 @@ public class PullPlayerDown : MonoBehaviour
        
        if(other.gameObject.tag == "Player")
         {
-            if(!FallDownBool) Physics.gravity *= multyPlyer;
+            if(!FallDownBool) Physics.gravity *= multiplier;
             Destroy(tail);
             FallDownBool = true;
             gameOver.IsGameOver = true;

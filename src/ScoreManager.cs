@@ -10,7 +10,7 @@ public class ScoreManager : MonoBehaviour
     [SerializeField] private Text bestScore;
     ColorLerping colorLerping;
 
-    public int IncrimentScore
+    public int IncrementScore
     {
         get{return incrimentScore;}
         set {incrimentScore = value;}
@@ -31,7 +31,7 @@ public class ScoreManager : MonoBehaviour
        }
     }
     public void UpdateScore() {
-        score +=IncrimentScore;
+        score +=IncrementScore;
         scoreText.text = score.ToString();
         scoreOnPanel.text = score.ToString();
         if(score > PlayerPrefs.GetInt("HighScore")) {

@@ -34,11 +34,11 @@ public class SpawnAtSpawnPoint : MonoBehaviour
         switch(i) 
         {
             case 0:
-            spawner.Spawn(findActive.ReturnAvailabeSpawnPoint(), Quaternion.identity);
+            spawner.Spawn(findActive.ReturnAvailableSpawnPoint(), Quaternion.identity);
             i++;
             break;
             case 1:
-            spawner1.Spawn(findActive.ReturnAvailabeSpawnPoint(),Quaternion.Euler(0,90,0));
+            spawner1.Spawn(findActive.ReturnAvailableSpawnPoint(),Quaternion.Euler(0,90,0));
             i--;
             break;
         }

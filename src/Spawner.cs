@@ -53,7 +53,7 @@ public class Spawner : MonoBehaviour
 
     }
     static public int j = 0;
-    static public void IncimentDecriment() {
+    static public void IncrementDecrement() {
         switch (j) {
             case 0:
             SpawnAtSpawnPoint.i = 1;

@@ -66,7 +66,7 @@ public class GameTests
         Run("wait 0.1", "enter Platform", "enter Platform", "enter Platform");
         FindActiveSpawnPoint spawnPoints = Object.FindObjectOfType<FindActiveSpawnPoint>();
         spawnPoints.FindAllSpawnPoint();
-        Vector3 last = spawnPoints.ReturnAvailabeSpawnPoint();
+        Vector3 last = spawnPoints.ReturnAvailableSpawnPoint();
         Assert.Equal(10, last.x, 3);
         Assert.Equal(30, last.z, 3);
         for (int i = 0; i < 10; i++)
