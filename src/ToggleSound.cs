@@ -15,7 +15,6 @@ public class ToggleSound : MonoBehaviour
 
     public void ToggleAudio () 
     {
-        SoundManager sound = FindObjectOfType<SoundManager>();
         isAudioEnabled = !isAudioEnabled;
         
        
