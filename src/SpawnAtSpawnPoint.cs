@@ -3,11 +3,11 @@ using UnityEngine;
 public class SpawnAtSpawnPoint : MonoBehaviour
 {
     public static int i = 0;
-    GameObject allPlatform;
-    GameObject allPlatformRig;
+    GameObject allStraightPlatform;
+    GameObject allRightPlatform;
    
-    Spawner spawner;
-    Spawner spawner1;
+    Spawner straightSpawner;
+    Spawner rightSpawner;
     
 
     private void OnTriggerEnter(Collider other)
@@ -23,10 +23,10 @@ public class SpawnAtSpawnPoint : MonoBehaviour
     }
     private void Start() 
     {
-            allPlatform = GameObject.FindGameObjectWithTag("AllStraightPlatform");
-            spawner = allPlatform.GetComponent<Spawner>();
-            allPlatformRig = GameObject.FindGameObjectWithTag("AllRightPlatform");
-            spawner1 = allPlatformRig.GetComponent<Spawner>();
+            allStraightPlatform = GameObject.FindGameObjectWithTag("AllStraightPlatform");
+            straightSpawner = allStraightPlatform.GetComponent<Spawner>();
+            allRightPlatform = GameObject.FindGameObjectWithTag("AllRightPlatform");
+            rightSpawner = allRightPlatform.GetComponent<Spawner>();
     }
     private void SelectPlatformToSpawn(FindActiveSpawnPoint findActive)
     {
@@ -34,11 +34,11 @@ public class SpawnAtSpawnPoint : MonoBehaviour
         switch(i) 
         {
             case 0:
-            spawner.Spawn(findActive.ReturnAvailableSpawnPoint(), Quaternion.identity);
+            straightSpawner.Spawn(findActive.ReturnAvailableSpawnPoint(), Quaternion.identity);
             i++;
             break;
             case 1:
-            spawner1.Spawn(findActive.ReturnAvailableSpawnPoint(),Quaternion.Euler(0,90,0));
+            rightSpawner.Spawn(findActive.ReturnAvailableSpawnPoint(),Quaternion.Euler(0,90,0));
             i--;
             break;
         }
